@@ -133,7 +133,7 @@ public class MainMenuController : MonoBehaviour
     {
         int num = Convert.ToInt32(uiButton.name);
         Debug.Log(num);
-        if (num != 1 && PlayerPrefs.GetInt("LevelOpen") < num - 1)
+        if (num != 1 && PlayerPrefs.GetInt("LevelOpen") < num)
         {
             return;
         }
