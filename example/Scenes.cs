@@ -200,7 +200,6 @@ public static class Scenes
 		dog.AddComponent<PlayeManager>().SecondDog = Skin("SecondDog");
 		Animation dogAnimation = dog.AddComponent<Animation>();
 		dogAnimation["Jump"].length = JumpLength;
-		dogAnimation.Play("idle");
 		dog.AddComponent<CharacterController>().radius = 1f;
 		Make("polySurface1", dog).AddComponent<SkinnedMeshRenderer>().material = Skin("Dog");
 		play.CameraViews = new[] { Make("View1", dog, 0f, 2f, 6f).transform, Make("View2", dog, 6f, 3f, 0f).transform, Make("View3", dog, 0f, 8f, -2f).transform };
