@@ -24,9 +24,7 @@ namespace UnityEngine
 		// Starts afresh: no scene, time 0, no saved prefs; the next Step loads the scene named.
 		public static void Reset(string scene)
 		{
-			objects.Clear();
-			destroying.Clear();
-			Physics.touching.Clear();
+			Clear();
 			Input.down.Clear();
 			Input.up.Clear();
 			PlayerPrefs.DeleteAll();
@@ -148,12 +146,15 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void SendAll(GameObject go, string name, object arg)
+		// Sends to every MonoBehaviour of go; false when none has the method.
+		internal static bool SendAll(GameObject go, string name, object arg)
 		{
+			bool received = false;
 			foreach (Component c in go.components.ToArray())
 			{
-				if (c is MonoBehaviour m) Send(m, name, arg);
+				if (c is MonoBehaviour m) received |= Send(m, name, arg);
 			}
+			return received;
 		}
 
 		private static IEnumerable<MonoBehaviour> Behaviours(bool enabledOnly)
@@ -171,14 +172,19 @@ namespace UnityEngine
 		{
 			SceneName = pending;
 			pending = null;
-			foreach (GameObject go in objects) go.inScene = false;
-			objects.Clear();
-			destroying.Clear();
-			Physics.touching.Clear();
+			Clear();
 			loading = true;
 			BuildScene(SceneName);
 			loading = false;
 			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) Wake(go);
+		}
+
+		private static void Clear()
+		{
+			foreach (GameObject go in objects) go.inScene = false;
+			objects.Clear();
+			destroying.Clear();
+			Physics.touching.Clear();
 		}
 
 		private static void Remove(GameObject go)

@@ -89,10 +89,7 @@ namespace UnityEngine
 			bool received = false;
 			for (Transform t = transform; t != null; t = t.parent)
 			{
-				foreach (Component c in t.gameObject.components.ToArray())
-				{
-					if (c is MonoBehaviour m) received |= Engine.Send(m, methodName);
-				}
+				received |= Engine.SendAll(t.gameObject, methodName, null);
 			}
 			if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
