@@ -75,6 +75,7 @@ public class SlowMotionController : MonoBehaviour {
     void OnDestroy()
     {
         Debug.Log("Destroy");
+        Time.timeScale = 1;
     }
     IEnumerator WaitForSpeed()
     {

@@ -335,6 +335,17 @@ public class GameTests
 		Play("wait 6");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(turret.GetChild(3).gameObject.activeSelf);
+
+		// Aimed at the target's edge, the shot misses every enemy part: time runs again when it is gone.
+		Robot();
+		Get("Enemy2").GetComponent<EnemyHealthController>().healthValue = 0f;
+		Play("click PlayerMovement.OnBtnForwardUp true", "wait 3", "click PlayerMovement.OnBtnForwardUp false");
+		Play("click PlayerMovement.OnBtnRightDown true", "wait 0.05", "click PlayerMovement.OnBtnRightDown false");
+		Play("wait 0.1", "click Gun.Fire", "wait 0.1");
+		Assert.Equal(0.1f, Time.timeScale);
+		Play("wait 100");
+		Assert.False(Shown("AS_Bullet 1(Clone)") || Shown("Blood(Clone)"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
