@@ -128,7 +128,6 @@ public static class Scenes
 		// The camera, the car and the robot.
 		GameObject camera = Make("Main Camera", null, 0f, 6.5f, -14f);
 		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
 		GameObject car = Make("Car");
 		GameObject robot = Sphere(Make("Robot", null, 10f), 2f);
 		robot.tag = "Robot";

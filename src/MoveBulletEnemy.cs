@@ -24,7 +24,7 @@ public class MoveBulletEnemy : MonoBehaviour
 		{
 			foreach (ContactPoint contactPoint in col.contacts)
 			{
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.spark, contactPoint.point, Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.spark, contactPoint.point, Quaternion.identity);
 			}
 			if (GlobalGameHandler.LevelNo == 3 || GlobalGameHandler.LevelNo == 4)
 			{

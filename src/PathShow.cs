@@ -13,8 +13,7 @@ public class PathShow : MonoBehaviour
 		{
 			if (i > 1 && this.AllPaths[i] != base.transform)
 			{
-				int num = i - 1;
-				Gizmos.DrawLine(this.AllPaths[num].position, this.AllPaths[i].position);
+				Gizmos.DrawLine(this.AllPaths[i - 1].position, this.AllPaths[i].position);
 			}
 		}
 	}

@@ -29,9 +29,6 @@ public class PlayerRayController : MonoBehaviour
         Vector3 forward = transform.TransformDirection(Vector3.forward);
         Debug.DrawRay(transform.position + (transform.up * chngPvt), forward * length, Color.red);
 
-        Vector3 forward1 = NormalCamera.transform.TransformDirection(Vector3.forward);
-        Vector3 rayViewPos = NormalCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-
         if (Physics.Raycast(transform.position + (transform.up * chngPvt), forward * length, out hit))
         {
             Debug.Log("CHK  " + (hit.collider.tag));

@@ -70,9 +70,4 @@ namespace UnityEngine
 
 		public void Play(string stateName) { }
 	}
-
-	public class Camera : Component
-	{
-		public Vector3 ScreenToWorldPoint(Vector3 position) { return transform.position + transform.forward * position.z; }
-	}
 }
