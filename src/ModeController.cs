@@ -8,11 +8,9 @@ public class ModeController : MonoBehaviour
 
 	private void Start()
 	{
-		GameObject[] modes = this.Modes;
-		for (int i = 0; i < modes.Length; i++)
+		foreach (GameObject modePanel in this.Modes)
 		{
-			GameObject gameObject = modes[i];
-			gameObject.SetActive(false);
+			modePanel.SetActive(false);
 		}
 	}
 
@@ -25,11 +23,9 @@ public class ModeController : MonoBehaviour
 		this.mode = -1;
 		base.GetComponent<MainMenuController>().MainMenuPanal.SetActive(false);
 		base.GetComponent<MainMenuController>().ModeSelection.SetActive(true);
-		GameObject[] modes = this.Modes;
-		for (int i = 0; i < modes.Length; i++)
+		foreach (GameObject modePanel in this.Modes)
 		{
-			GameObject gameObject = modes[i];
-			gameObject.SetActive(false);
+			modePanel.SetActive(false);
 		}
 	}
 
@@ -38,11 +34,9 @@ public class ModeController : MonoBehaviour
 		base.GetComponent<MainMenuController>().ModeSelection.SetActive(false);
 		Debug.Log("Mode No   " + this.mode);
 		this.mode = mod;
-		GameObject[] modes = this.Modes;
-		for (int i = 0; i < modes.Length; i++)
+		foreach (GameObject modePanel in this.Modes)
 		{
-			GameObject gameObject = modes[i];
-			gameObject.SetActive(false);
+			modePanel.SetActive(false);
 		}
 		this.Modes[this.mode].SetActive(true);
 	}

@@ -9,11 +9,9 @@ public class OnTriggerController : MonoBehaviour
 
 	private void Start()
 	{
-		GameObject[] array = this.fireworks;
-		for (int i = 0; i < array.Length; i++)
+		foreach (GameObject firework in this.fireworks)
 		{
-			GameObject gameObject = array[i];
-			gameObject.SetActive(false);
+			firework.SetActive(false);
 		}
 	}
 
@@ -43,11 +41,9 @@ public class OnTriggerController : MonoBehaviour
 			}
 			else if (col.gameObject.CompareTag("Player") && Level2controller.WayCount >= 13)
 			{
-				GameObject[] array = this.fireworks;
-				for (int i = 0; i < array.Length; i++)
+				foreach (GameObject firework in this.fireworks)
 				{
-					GameObject gameObject = array[i];
-					gameObject.SetActive(true);
+					firework.SetActive(true);
 				}
 				base.StartCoroutine(this.waitForLevelSuccess());
 				GameObject.FindWithTag("MainCamera").GetComponent<GamPlayController>().GamePlay.SetActive(false);
@@ -68,13 +64,11 @@ public class OnTriggerController : MonoBehaviour
 			yield return new WaitForSeconds(2f);
 			GlobalGameHandler.LevelSuccessFlag = true;
 		}
-		yield break;
 	}
 
 	private IEnumerator waitForLevelFail()
 	{
 		yield return new WaitForSeconds(2f);
 		GlobalGameHandler.LevelOverFlag = true;
-		yield break;
 	}
 }

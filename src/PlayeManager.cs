@@ -77,7 +77,6 @@ public class PlayeManager : MonoBehaviour
 		PlayeManager.isJump = false;
 		this.isUp = false;
 		Debug.Log("IsJump false");
-		yield break;
 	}
 
 	private IEnumerator Waiting()
@@ -92,7 +91,6 @@ public class PlayeManager : MonoBehaviour
 			controller.Move(this.MoveDir * Time.deltaTime);
 		}
 		Debug.Log("Controller Move");
-		yield break;
 	}
 
 	public void OnJumpPress(bool isJumpArgu)

@@ -123,13 +123,11 @@ public class PlayerManager : MonoBehaviour
 		{
 			this.RobotControl.SetActive(true);
 		}
-        yield break;
 	}
 
 	private IEnumerator waitForHand()
 	{
 		yield return new WaitForSeconds(5f);
 		this.Hand.SetActive(false);
-        yield break;
 	}
 }
