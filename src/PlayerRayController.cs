@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class PlayerRayController : MonoBehaviour
 {
-    Vector3 getHit;
+    Vector3 hitPoint;
     public Text Targettext, DistanceText;
     public float chngPvt;
     public float length;
@@ -37,7 +37,7 @@ public class PlayerRayController : MonoBehaviour
                 Distance = Vector3.Distance(transform.position, hit.point);
                 if (GlobalGameHandler.LevelTargetCount == 1)
                 {
-                    getHit = hit.point;
+                    hitPoint = hit.point;
                     enemyPosition = hit.collider.gameObject.transform.position;
                     Gun.SlowDetectionBullet = true;
 
@@ -62,6 +62,6 @@ public class PlayerRayController : MonoBehaviour
     }
     public Vector3 GetHitPoint()
     {
-        return getHit;
+        return hitPoint;
     }
 }

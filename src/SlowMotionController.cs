@@ -12,7 +12,7 @@ public class SlowMotionController : MonoBehaviour {
     public float DecayDuration;
 
 	RaycastHit hit1;
-	bool flg,flg1;
+	bool bloodShown,rayReady;
 
 
     void Awake ()
@@ -42,8 +42,8 @@ public class SlowMotionController : MonoBehaviour {
         EnemyPos = GameObject.FindWithTag("Enemy").transform.position;
         
         transform.position = Vector3.MoveTowards (transform.position, point, speed * Time.deltaTime);
-           Vector3 punkt = new Vector3(point.x, point.y, EnemyPos.z);
-        transform.LookAt (punkt);
+           Vector3 lookPoint = new Vector3(point.x, point.y, EnemyPos.z);
+        transform.LookAt (lookPoint);
 
 
         Vector3 forward1 = transform.TransformDirection(Vector3.forward);
@@ -52,12 +52,12 @@ public class SlowMotionController : MonoBehaviour {
         {
             
 
-            if (Physics.Raycast(transform.position + (transform.up * chngPvt), forward1 * length, out hit1)&&flg1==true)
+            if (Physics.Raycast(transform.position + (transform.up * chngPvt), forward1 * length, out hit1)&&rayReady==true)
             {
                 Debug.Log("CHK tag " + hit1.collider.tag);
-                if (hit1.collider.CompareTag("EnemyChild") && flg == false)
+                if (hit1.collider.CompareTag("EnemyChild") && bloodShown == false)
                 {
-                    flg = true;
+                    bloodShown = true;
                     if (hit1.collider.gameObject.transform.parent.GetComponent<RotateTurret>() != null)
                     {
                         hit1.collider.gameObject.transform.parent.GetComponent<RotateTurret>().enabled = false;
@@ -87,9 +87,9 @@ public class SlowMotionController : MonoBehaviour {
     IEnumerator WaitForRay()
     {
         yield return new WaitForSeconds(0.5f);
-        flg1 = true;
+        rayReady = true;
     }
-    IEnumerator WaitForEnmey(Collider col)
+    IEnumerator WaitForEnemy(Collider col)
     {
         yield return new WaitForSeconds(2f);
         col.gameObject.SetActive(false);
