@@ -11,78 +11,78 @@ public class PrefebGenerator : MonoBehaviour {
 
 	Vector3 pos;
 	bool status;
-	float timeeStart;
+	float timeStart;
 
-	bool status1;
+	bool movingObstaclesStarted;
     void Start()
     {
-        timeeStart = timeInstantiate[0];
+        timeStart = timeInstantiate[0];
         pos = PrefebPostion.transform.localPosition;
-        LevelTwoControllerPrefeb1(); // HinDer
+        GenerateObstacles();
         if (GlobalGameHandler.LevelNo == 6)
         {
-            StartCoroutine(WaitForGrains(7f)); // MovingHin
+            StartCoroutine(WaitForMovingObstacles(7f));
         }
         else if (GlobalGameHandler.LevelNo == 5)
         {
-            StartCoroutine(WaitForGrains(4f)); // MovingHin
+            StartCoroutine(WaitForMovingObstacles(4f));
         }
         else if (GlobalGameHandler.LevelNo == 8)
         {
-            StartCoroutine(WaitForGrains(5f)); // MovingHin
+            StartCoroutine(WaitForMovingObstacles(5f));
         }
         else if (GlobalGameHandler.LevelNo == 9)
         {
-            StartCoroutine(WaitForGrains(5f)); // MovingHin
+            StartCoroutine(WaitForMovingObstacles(5f));
         }
         else if (GlobalGameHandler.LevelNo == 10)
         {
-            StartCoroutine(WaitForGrains(5.5f)); // MovingHin
+            StartCoroutine(WaitForMovingObstacles(5.5f));
         }
         else
         {
-            StartCoroutine(WaitForGrains(4f)); // MovingHin
+            StartCoroutine(WaitForMovingObstacles(4f));
         }
     }
 
-    IEnumerator WaitForGrains(float t)
+    IEnumerator WaitForMovingObstacles(float t)
     {
         yield return new WaitForSeconds(t);
         status = !status;
-        status1 = true;
-        LevelTwoControllerPrefeb2();
+        movingObstaclesStarted = true;
+        GenerateMovingObstacles();
     }
     
     void Update () {
 
         if (Time.timeScale != 0)
         {
-            if ((GlobalGameHandler.LevelNo == 5 || GlobalGameHandler.LevelNo == 14) && status1 == false)
+            if ((GlobalGameHandler.LevelNo == 5 || GlobalGameHandler.LevelNo == 14) && movingObstaclesStarted == false)
             {
                 return;
             }
             timeInstantiate[0] -= Time.deltaTime;
             if (timeInstantiate[0] <= 0)
             {
-                timeInstantiate[0] = timeeStart;
-                LevelTwoControllerPrefeb1(); // HinDer 
+                timeInstantiate[0] = timeStart;
+                GenerateObstacles();
                 if (GlobalGameHandler.LevelNo == 5 || GlobalGameHandler.LevelNo == 6)
                 {
-                    StartCoroutine(WaitForGrains(4f)); // MovingHin
+                    StartCoroutine(WaitForMovingObstacles(4f));
                 }
                 else if (GlobalGameHandler.LevelNo == 10)
                 {
-                    StartCoroutine(WaitForGrains(5.5f)); // MovingHin
+                    StartCoroutine(WaitForMovingObstacles(5.5f));
                 }
                 else
                 {
-                    StartCoroutine(WaitForGrains(4f)); // MovingHin
+                    StartCoroutine(WaitForMovingObstacles(4f));
                 }
             }
         }
     }
 
-    void LevelTwoControllerPrefeb1()
+    void GenerateObstacles()
     {
         if (status)
         {
@@ -147,7 +147,7 @@ public class PrefebGenerator : MonoBehaviour {
 
     }
 
-    void LevelTwoControllerPrefeb2()
+    void GenerateMovingObstacles()
     {
         if (status)
         {
