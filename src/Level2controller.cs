@@ -32,9 +32,9 @@ public class Level2controller : MonoBehaviour
 			this.Player.transform.FindChild("polySurface1").GetComponent<SkinnedMeshRenderer>().material = this.DogDust;
 			Debug.Log("Change Texture");
 		}
-		foreach (GameObject gameObject in this.Cars)
+		foreach (GameObject car in this.Cars)
 		{
-			gameObject.SetActive(false);
+			car.SetActive(false);
 		}
 	}
 
@@ -42,10 +42,10 @@ public class Level2controller : MonoBehaviour
 	{
 		this.WayPointCount = 0;
 		this.TotalWayPoints = this.Waypoints.Length;
-		foreach (GameObject gameObject in this.Waypoints)
+		foreach (GameObject waypoint in this.Waypoints)
 		{
-			gameObject.GetComponent<SphereCollider>().enabled = false;
-			gameObject.GetComponent<MeshRenderer>().material = this.Mat1;
+			waypoint.GetComponent<SphereCollider>().enabled = false;
+			waypoint.GetComponent<MeshRenderer>().material = this.Mat1;
 		}
 		this.Waypoints[this.WayPointCount].GetComponent<SphereCollider>().enabled = true;
 		this.Waypoints[this.WayPointCount].GetComponent<MeshRenderer>().material = this.Mat2;

@@ -54,9 +54,9 @@ public class MainMenuController : MonoBehaviour
 		}
 		this.SelectLevelNo = 0;
 
-		foreach (GameObject gameObject in this.ModeSprits)
+		foreach (GameObject modeSprit in this.ModeSprits)
 		{
-			gameObject.GetComponent<Button>().interactable = false;
+			modeSprit.GetComponent<Button>().interactable = false;
 		}
 
 		if (PlayerPrefs.GetInt("LevelOpen") <= 5)
@@ -131,13 +131,13 @@ public class MainMenuController : MonoBehaviour
 
     public void LevelSelectButtonPress(Button uiButton)
     {
-        int num = Convert.ToInt32(uiButton.name);
-        Debug.Log(num);
-        if (num != 1 && PlayerPrefs.GetInt("LevelOpen") < num)
+        int level = Convert.ToInt32(uiButton.name);
+        Debug.Log(level);
+        if (level != 1 && PlayerPrefs.GetInt("LevelOpen") < level)
         {
             return;
         }
-        this.SelectLevelNo = num - 1;
+        this.SelectLevelNo = level - 1;
         this.SelectLevel();
     }
 
